@@ -79,7 +79,7 @@ namespace Syvetix.Utils
             {
                 // Only the first entry is extracted; any further entries in the archive are
                 // ignored, and an archive with no entries fails here.
-                using (var archive = Ionic.Zip.ZipFile.Read(zippedFile))
+                using (var archive = Ionic.Zip.ZipFile.Read(new MemoryStream(zippedFile)))
                 {
                     archive[0].Extract(unzippedStream);
                     unzipedFile = unzippedStream.ToArray();
@@ -122,7 +122,7 @@ namespace Syvetix.Utils
         public static Dictionary<string, byte[]> UnzipFiles(byte[] zippedFile)
         {
             var unzippedFiles = new Dictionary<string, byte[]>();
-            using (var zipArchive = Ionic.Zip.ZipFile.Read(zippedFile))
+            using (var zipArchive = Ionic.Zip.ZipFile.Read(new MemoryStream(zippedFile)))
             {
                 foreach (var zipEntry in zipArchive)
                 {
