@@ -6,14 +6,14 @@ namespace ZipUtils
     /// <summary>
     /// Helper methods for working with zip archives.
     /// </summary>
-    public class ZipUtility
+    public class ZipUtility : IZipUtility
     {
         /// <summary>
         /// Zips a file.
         /// </summary>
         /// <param name="unzippedFile">Unzipped file content.</param>
         /// <param name="fileNameInArchive">File name in archive.</param>
-        public static byte[] ZipFile(byte[] unzippedFile, string fileNameInArchive)
+        public byte[] ZipFile(byte[] unzippedFile, string fileNameInArchive)
         {
             // Every member only forwards to the static helper, so behaviour, defaults and
             // exceptions are the same as there.
@@ -28,7 +28,7 @@ namespace ZipUtils
         /// File name in archive.
         /// If <paramref name="fileNameInArchive"/> is null then the file name of the unzipped file is used.
         /// </param>
-        public static byte[] ZipFile(string unzippedFilePath, string fileNameInArchive = null)
+        public byte[] ZipFile(string unzippedFilePath, string fileNameInArchive = null)
         {
             // Passing null keeps the helper's fallback to the file name taken from the path.
             return Syvetix.Utils.ZipUtils.ZipFile(unzippedFilePath, fileNameInArchive);
@@ -39,7 +39,7 @@ namespace ZipUtils
         /// </summary>
         /// <param name="unzippedStream">Unzipped stream.</param>
         /// <param name="fileNameInArchive">File name in archive.</param>
-        public static byte[] ZipFile(Stream unzippedStream, string fileNameInArchive)
+        public byte[] ZipFile(Stream unzippedStream, string fileNameInArchive)
         {
             // The stream is still the caller's to dispose, and its content is read from the
             // current position.
@@ -50,7 +50,7 @@ namespace ZipUtils
         /// Unzips a file.
         /// </summary>
         /// <param name="zippedFile">Zipped file.</param>
-        public static byte[] UnzipFile(byte[] zippedFile)
+        public byte[] UnzipFile(byte[] zippedFile)
         {
             return Syvetix.Utils.ZipUtils.UnzipFile(zippedFile);
         }
@@ -59,7 +59,7 @@ namespace ZipUtils
         /// Zips files to zip archive.
         /// </summary>
         /// <param name="files">Files.</param>
-        public static byte[] GetZippedArchive(Dictionary<string, byte[]> files)
+        public byte[] GetZippedArchive(Dictionary<string, byte[]> files)
         {
             // Entry order and names follow the dictionary exactly as in the helper.
             return Syvetix.Utils.ZipUtils.GetZippedArchive(files);
@@ -69,7 +69,7 @@ namespace ZipUtils
         /// Unzips archive files.
         /// </summary>
         /// <param name="zippedFile">Zipped archive.</param>
-        public static Dictionary<string, byte[]> UnzipFiles(byte[] zippedFile)
+        public Dictionary<string, byte[]> UnzipFiles(byte[] zippedFile)
         {
             return Syvetix.Utils.ZipUtils.UnzipFiles(zippedFile);
         }
