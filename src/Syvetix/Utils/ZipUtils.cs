@@ -49,7 +49,6 @@ namespace Syvetix.Utils
         /// <param name="fileNameInArchive">File name in archive.</param>
         public static byte[] ZipFile(Stream unzippedStream, string fileNameInArchive)
         {
-            byte[] zippedFile;
             using (var zippedStream = new MemoryStream())
             {
                 using (var archive = new Ionic.Zip.ZipFile())
@@ -61,11 +60,9 @@ namespace Syvetix.Utils
 
                     // The bytes are copied out before the archive and stream are disposed, so the
                     // returned array outlives both.
-                    zippedFile = zippedStream.ToArray();
+                    return zippedStream.ToArray();
                 }
             }
-
-            return zippedFile;
         }
 
         /// <summary>
@@ -74,7 +71,6 @@ namespace Syvetix.Utils
         /// <param name="zippedFile">Zipped file.</param>
         public static byte[] UnzipFile(byte[] zippedFile)
         {
-            byte[] unzipedFile;
             using (var unzippedStream = new MemoryStream())
             {
                 // Only the first entry is extracted; any further entries in the archive are
@@ -82,11 +78,9 @@ namespace Syvetix.Utils
                 using (var archive = Ionic.Zip.ZipFile.Read(new MemoryStream(zippedFile)))
                 {
                     archive[0].Extract(unzippedStream);
-                    unzipedFile = unzippedStream.ToArray();
+                    return unzippedStream.ToArray();
                 }
             }
-
-            return unzipedFile;
         }
 
         /// <summary>
